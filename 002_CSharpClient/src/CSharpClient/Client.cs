@@ -9,8 +9,8 @@ namespace CSharpClient {
             // unchecked.
             string city = Console.ReadLine();
             // Create an instance of the client proxy class
-            WeatherInfo.TemperatureProvider provider =
-                new WeatherInfo.TemperatureProvider();
+            CSharpWindowsClient.WeatherInfo.TemperatureProvider provider =
+                new CSharpWindowsClient.WeatherInfo.TemperatureProvider();
             // Replaces the port-80 default set by the proxy constructor; getTemperature posts to
             // whatever Url holds when it is called, so this must precede the call.
             provider.Url = "http://localhost:8080/WeatherInfo/TemperatureProvider";
